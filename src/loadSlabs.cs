@@ -132,10 +132,7 @@ public class loadSlabs : MonoBehaviour {
 				if (GameManager.Instance.countSlabs == 1) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-					// rotation.x/y/z are quaternion components, not angles, so this sets Euler
-					// angles from values that lie between -1 and 1 and only nearly matches the
-					// marker's orientation when it is close to unrotated.
-					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.rotation.x, slab1.transform.rotation.y, slab1.transform.rotation.z);
+					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
 					(GameObject.Find ("TruckSlabs").transform.GetChild (2).transform).transform.tag = "Brick";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -147,9 +144,7 @@ public class loadSlabs : MonoBehaviour {
 				else if (GameManager.Instance.countSlabs == 2) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-					// The second brick takes its rotation from slab1, not slab2, so both bricks
-					// share one orientation.
-					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab1.transform.rotation.x, slab1.transform.rotation.y, slab1.transform.rotation.z);
+					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
 					(GameObject.Find ("TruckSlabs").transform.GetChild (3).transform).transform.tag = "Brick";
 					showDest ();
 					GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (306.09f,27,648.70f);
@@ -165,7 +160,7 @@ public class loadSlabs : MonoBehaviour {
 				if (GameManager.Instance.countSlabs == 1) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab3.transform.position.x, slab3.transform.position.y, slab3.transform.position.z);
-					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab3.transform.rotation.x, slab3.transform.rotation.y, slab3.transform.rotation.z);
+					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab3.transform.eulerAngles.x, slab3.transform.eulerAngles.y, slab3.transform.eulerAngles.z);
 					(GameObject.Find ("TruckSlabs").transform.GetChild (2).transform).transform.tag = "slab";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -179,7 +174,7 @@ public class loadSlabs : MonoBehaviour {
 				else if (GameManager.Instance.countSlabs == 2) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab4.transform.position.x, slab4.transform.position.y, slab4.transform.position.z);
-					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab4.transform.rotation.x, slab4.transform.rotation.y, slab4.transform.rotation.z);
+					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab4.transform.eulerAngles.x, slab4.transform.eulerAngles.y, slab4.transform.eulerAngles.z);
 					(GameObject.Find ("TruckSlabs").transform.GetChild (3).transform).transform.tag = "slab";
 					// Unlike the other second loads, this one does not end the level, so lifting
 					// is reset and the arrow hidden as for a first load.
@@ -197,7 +192,7 @@ public class loadSlabs : MonoBehaviour {
 					// fourth loads land at indices 2 and 3.
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
 					GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-					GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.rotation.x, slab1.transform.rotation.y, slab1.transform.rotation.z);
+					GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
 					(GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform).transform.tag = "cement";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
@@ -212,7 +207,7 @@ public class loadSlabs : MonoBehaviour {
 				else if (GameManager.Instance.countSlabs == 4) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
 					GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-					GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab2.transform.rotation.x, slab2.transform.rotation.y, slab2.transform.rotation.z);
+					GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
 					(GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform).transform.tag = "cement";
 					showDest ();
 					GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (304.8f,27,647.20f);

@@ -32,21 +32,6 @@ namespace UnityEngine
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 	}
 
-	public struct Quaternion
-	{
-		public float x, y, z;
-
-		// The engine turns about z, then x, then y.
-		public static Quaternion Euler (Vector3 angles)
-		{
-			double h = Math.PI / 360;
-			float cx = (float)Math.Cos (angles.x * h), sx = (float)Math.Sin (angles.x * h);
-			float cy = (float)Math.Cos (angles.y * h), sy = (float)Math.Sin (angles.y * h);
-			float cz = (float)Math.Cos (angles.z * h), sz = (float)Math.Sin (angles.z * h);
-			return new Quaternion { x = sx * cy * cz + cx * sy * sz, y = cx * sy * cz - sx * cy * sz, z = cx * cy * sz - sx * sy * cz };
-		}
-	}
-
 	public class GameObject
 	{
 		internal static List<GameObject> all = new List<GameObject> ();
@@ -107,8 +92,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
-
-		public Quaternion rotation { get { return Quaternion.Euler (eulerAngles); } }
 
 		/// <summary>Setting it appends this as the parent's last child and keeps the world position.</summary>
 		public Transform parent {
