@@ -106,6 +106,7 @@ namespace UnityEngine
 		}
 
 		public Transform GetChild (int index) { return children[index]; }
+		public int GetSiblingIndex () { return parentTransform.children.IndexOf (this); }
 	}
 
 	public class Collider : Component { }
@@ -125,6 +126,7 @@ namespace UnityEngine
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2> ();
 
 		public void SetTextureOffset (string name, Vector2 offset) { offsets[name] = offset; }
+		public Vector2 GetTextureOffset (string name) { return offsets[name]; }
 	}
 
 	public class Animation : Component
@@ -133,6 +135,7 @@ namespace UnityEngine
 
 		public void Play (string clip) { playing = clip; }
 		public void Stop () { playing = null; }
+		public bool IsPlaying (string clip) { return playing == clip; }
 	}
 
 	public static class PlayerPrefs
