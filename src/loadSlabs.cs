@@ -43,7 +43,7 @@ public class loadSlabs : MonoBehaviour {
 					// exactly two children before it; a scene change to that hierarchy shifts
 					// every index used here.
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (2).transform).transform.tag = "slab";
+					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "slab";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
 					
@@ -56,7 +56,7 @@ public class loadSlabs : MonoBehaviour {
 					// The second load lands at index 3 because the first one stays at index 2
 					// under the same parent.
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (3).transform).transform.tag = "slab";
+					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "slab";
 					// Running showDest before moving the parking marker hands control to the truck
 					// first; the marker placement that follows marks the drop-off for this level.
 					showDest ();
@@ -77,7 +77,7 @@ public class loadSlabs : MonoBehaviour {
 					// depend on "Path3" already holding six children.
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("Path3").transform;
 					GameObject.Find ("Path3").transform.GetChild (6).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-					(GameObject.Find ("Path3").transform.GetChild (6).transform).transform.tag = "slab";
+					GameObject.Find ("Path3").transform.GetChild (6).transform.tag = "slab";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
 
@@ -88,7 +88,7 @@ public class loadSlabs : MonoBehaviour {
 				else if (GameManager.Instance.countSlabs == 2) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("Path3").transform;
 					GameObject.Find ("Path3").transform.GetChild (7).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-					(GameObject.Find ("Path3").transform.GetChild (7).transform).transform.tag = "slab";
+					GameObject.Find ("Path3").transform.GetChild (7).transform.tag = "slab";
 					showDest ();
 					GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (307.60f, 27.0f, 645.30f);
 					GameObject.Find ("PakingPoint").transform.eulerAngles= new Vector3(90,0,0);
@@ -106,7 +106,7 @@ public class loadSlabs : MonoBehaviour {
 				if (GameManager.Instance.countSlabs == 1) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (2).transform).transform.tag = "cement";
+					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "cement";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
 
@@ -117,7 +117,7 @@ public class loadSlabs : MonoBehaviour {
 				else if (GameManager.Instance.countSlabs == 2) {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (3).transform).transform.tag = "cement";
+					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "cement";
 					showDest ();
 					GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (306.09f,27,648.70f);
 					GameObject.Find ("PakingPoint").transform.eulerAngles= new Vector3(90,0,0);
@@ -133,7 +133,7 @@ public class loadSlabs : MonoBehaviour {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (2).transform).transform.tag = "Brick";
+					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "Brick";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
 
@@ -145,7 +145,7 @@ public class loadSlabs : MonoBehaviour {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (3).transform).transform.tag = "Brick";
+					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "Brick";
 					showDest ();
 					GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (306.09f,27,648.70f);
 					GameObject.Find ("PakingPoint").transform.eulerAngles= new Vector3(90,0,0);
@@ -161,7 +161,7 @@ public class loadSlabs : MonoBehaviour {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.position = new Vector3 (slab3.transform.position.x, slab3.transform.position.y, slab3.transform.position.z);
 					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab3.transform.eulerAngles.x, slab3.transform.eulerAngles.y, slab3.transform.eulerAngles.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (2).transform).transform.tag = "slab";
+					GameObject.Find ("TruckSlabs").transform.GetChild (2).transform.tag = "slab";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
 
@@ -175,7 +175,7 @@ public class loadSlabs : MonoBehaviour {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs").transform;
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.position = new Vector3 (slab4.transform.position.x, slab4.transform.position.y, slab4.transform.position.z);
 					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab4.transform.eulerAngles.x, slab4.transform.eulerAngles.y, slab4.transform.eulerAngles.z);
-					(GameObject.Find ("TruckSlabs").transform.GetChild (3).transform).transform.tag = "slab";
+					GameObject.Find ("TruckSlabs").transform.GetChild (3).transform.tag = "slab";
 					// Unlike the other second loads, this one does not end the level, so lifting
 					// is reset and the arrow hidden as for a first load.
 					GameManager.Instance.liftslabs=false;
@@ -193,7 +193,7 @@ public class loadSlabs : MonoBehaviour {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
 					GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.position = new Vector3 (slab1.transform.position.x, slab1.transform.position.y, slab1.transform.position.z);
 					GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.eulerAngles = new Vector3 (slab1.transform.eulerAngles.x, slab1.transform.eulerAngles.y, slab1.transform.eulerAngles.z);
-					(GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform).transform.tag = "cement";
+					GameObject.Find ("TruckSlabs1").transform.GetChild (2).transform.tag = "cement";
 					GameManager.Instance.liftslabs=false;
 					GameObject.Find ("arrowPoint51").GetComponent<MeshRenderer> ().enabled = false;
 
@@ -208,7 +208,7 @@ public class loadSlabs : MonoBehaviour {
 					GameObject.Find ("Slabs").transform.GetChild (1).transform.parent = GameObject.Find ("TruckSlabs1").transform;
 					GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.position = new Vector3 (slab2.transform.position.x, slab2.transform.position.y, slab2.transform.position.z);
 					GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.eulerAngles = new Vector3 (slab2.transform.eulerAngles.x, slab2.transform.eulerAngles.y, slab2.transform.eulerAngles.z);
-					(GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform).transform.tag = "cement";
+					GameObject.Find ("TruckSlabs1").transform.GetChild (3).transform.tag = "cement";
 					showDest ();
 					GameObject.Find ("PakingPoint").transform.localPosition = new Vector3 (304.8f,27,647.20f);
 					GameObject.Find ("PakingPoint").transform.eulerAngles= new Vector3(90,0,0);
